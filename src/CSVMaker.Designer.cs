@@ -77,7 +77,7 @@ public partial class CSVMaker : Form
 			this.Controls.Add(this.Label1);
 			this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
 			this.Name = "CSVMaker";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "CSVMaker";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -74,9 +74,7 @@ public partial class CSVMaker : Form
 		// defaults to a comma.
 		if ( Operators.CompareString( Delimiter, "", false ) == 0 )
 			Delimiter = global::CSVMaker.My.MySettingsProperty.Settings.Delimiter;
-		// Every "[DATE]" in the name is replaced with today's date in the DateFormat setting; in
-		// .NET format strings "mm" is minutes, so the default "yyyy-mm-dd" puts the minute in the
-		// middle.
+		// Every "[DATE]" in the name is replaced with today's date in the DateFormat setting.
 		SourceFileName = Strings.Replace( SourceFileName, "[DATE]", Strings.Format( DateAndTime.Now, global::CSVMaker.My.MySettingsProperty.Settings.DateFormat ), 1, -1, CompareMethod.Binary );
 		DestFileName = Strings.Replace( DestFileName, "[DATE]", Strings.Format( DateAndTime.Now, global::CSVMaker.My.MySettingsProperty.Settings.DateFormat ), 1, -1, CompareMethod.Binary );
 		var oAct = new polyActivation();
@@ -221,8 +219,6 @@ public partial class CSVMaker : Form
 					return;
 				}
 				// run a loop reading the lines
-				strBuffer = fsource.ReadLine();
-				fileIndex = checked( fileIndex + strBuffer.Length );
 				// EndOfStream is checked before the read, so the loop stops once the last line has
 				// been read and written.
 				while ( !fsource.EndOfStream )
@@ -297,6 +293,7 @@ public partial class CSVMaker : Form
 					// counted, so it can stop short of 100.
 					UpdateScreen( checked( (int)Math.Round( fileIndex / (double)fileLength * 100 ) ), "Creating File " + DestFileName );
 				}
+				fdest.Close();
 			}
 			else
 			{

@@ -74,7 +74,7 @@ internal sealed class MySettings : ApplicationSettingsBase
 	}
 
 	[global::System.Configuration.UserScopedSettingAttribute()]
-	[global::System.Configuration.DefaultSettingValueAttribute("yyyy-mm-dd")]
+	[global::System.Configuration.DefaultSettingValueAttribute("yyyy-MM-dd")]
 	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 	public string DateFormat {
 		get {
