@@ -138,6 +138,7 @@ public partial class CSVMaker : Form
 					rsMap.Fields[u].Value = RuntimeHelpers.GetObjectValue( lineA[u] );
 				rsMap.Update( System.Reflection.Missing.Value, System.Reflection.Missing.Value );
 			}
+			fs.Close();
 		}
 		else
 		{
@@ -153,13 +154,13 @@ public partial class CSVMaker : Form
 		string strDest = "";
 		fileLength = 0;
 		fileIndex = 0;
-		// Sorting by DestCol makes the output field order follow destination column numbers, not
-		// the order of lines in the map file.
-		rsMap.Sort = "DestCol";
 
 		// create the file in the desired format
 		try
 		{
+			// Sorting by DestCol makes the output field order follow destination column numbers, not
+			// the order of lines in the map file; with no map it fails and is logged below.
+			rsMap.Sort = "DestCol";
 			if ( System.IO.File.Exists( SourceFileName ) )
 			{
 				var fsource = default( StreamReader );
@@ -191,6 +192,7 @@ public partial class CSVMaker : Form
 					var x = ex;
 					My.MyProject.Application.Log.WriteEntry( "Unable to create destination file " + DestFileName + "\r\n" + x.Message );
 					ProjectData.ClearProjectError();
+					fsource.Close();
 					return;
 				}
 
@@ -207,6 +209,7 @@ public partial class CSVMaker : Form
 						{
 							var optFile = new StreamReader( OptionsFileName );
 							fdest.Write( optFile.ReadToEnd() );
+							optFile.Close();
 						}
 					}
 				}
@@ -216,6 +219,8 @@ public partial class CSVMaker : Form
 					var x = ex;
 					My.MyProject.Application.Log.WriteEntry( "Unable to open the options file " + OptionsFileName + "\r\n" + x.Message );
 					ProjectData.ClearProjectError();
+					fdest.Close();
+					fsource.Close();
 					return;
 				}
 				// run a loop reading the lines
@@ -249,10 +254,11 @@ public partial class CSVMaker : Form
 								{
 									ProjectData.SetProjectError( ex );
 									var x = ex;
-									// A missing source column only shows a message and leaves that
-									// field out, so the line still gets written with fewer fields.
+									// A missing source column shows a message and is written as an
+									// empty field, so the columns after it keep their places.
 									Interaction.MsgBox( x.Message + " SourceCol " + rsMap.Fields["SourceCol"].Value + " Delimter = " + Delimiter, MsgBoxStyle.OkOnly, null );
 									ProjectData.ClearProjectError();
+									strDest += ",";
 								}
 							}
 							else
@@ -294,6 +300,7 @@ public partial class CSVMaker : Form
 					UpdateScreen( checked( (int)Math.Round( fileIndex / (double)fileLength * 100 ) ), "Creating File " + DestFileName );
 				}
 				fdest.Close();
+				fsource.Close();
 			}
 			else
 			{

@@ -19,9 +19,9 @@ internal static class mCSVMaker
 		short loopTo = checked( (short)Information.UBound( arrArg, 1 ) );
 		for ( var i = (short)Information.LBound( arrArg, 1 ); i <= loopTo; i++ )
 		{
-			// Matching is a case-insensitive substring search, so the first argument containing
-			// the name wins; "Header" would also match "/NoHeader".
-			if ( Strings.InStr( 1, Strings.UCase( arrArg[i] ), Strings.UCase( strArgName ), CompareMethod.Binary ) > 0 )
+			// Matching is case-insensitive and the argument must start with the name, so a value
+			// that contains the name, such as "/<source>=header.csv", is not taken for it.
+			if ( Strings.InStr( 1, Strings.UCase( arrArg[i] ), Strings.UCase( strArgName ), CompareMethod.Binary ) == 1 )
 			{
 				// The value starts after the name plus one separator character: "/<map>=a.txt"
 				// gives "a.txt".
@@ -43,7 +43,7 @@ internal static class mCSVMaker
 		short loopTo = checked( (short)Information.UBound( arrArg, 1 ) );
 		for ( var i = (short)Information.LBound( arrArg, 1 ); i <= loopTo; i++ )
 		{
-			if ( Strings.InStr( 1, Strings.UCase( arrArg[i] ), Strings.UCase( strArgName ), CompareMethod.Binary ) > 0 )
+			if ( Strings.InStr( 1, Strings.UCase( arrArg[i] ), Strings.UCase( strArgName ), CompareMethod.Binary ) == 1 )
 			{
 				// Any text containing "TRUE" in the matched argument counts as true; a missing
 				// argument gives false.

@@ -79,11 +79,17 @@ public class CSVMakerTests : IDisposable
 		try
 		{
 			using ( var form = new CSVMaker() )
-				Run( form, Path.Combine( folder, "nomap.txt" ), "", dest, "", "BuildMap" );
+				Run( form, Path.Combine( folder, "nomap.txt" ), "", dest, "", "BuildMap", "ConvertFile" );
 			using ( var form = new CSVMaker() )
 				Run( form, map, Path.Combine( folder, "nosource.txt" ), dest, "", "BuildMap", "ConvertFile" );
 			using ( var form = new CSVMaker() )
 				Run( form, map, Write( "source.txt", "h1\th2\th3\n" ), Path.Combine( folder, "nofolder", "out.csv" ), "", "BuildMap", "ConvertFile" );
+			string options = Write( "options.txt", "OPTIONS\n" );
+			using ( new FileStream( options, FileMode.Open, FileAccess.Read, FileShare.None ) )
+			using ( var form = new CSVMaker() )
+				Run( form, map, Path.Combine( folder, "source.txt" ), Path.Combine( folder, "options.csv" ), options, "BuildMap", "ConvertFile" );
+			// the destination was closed when the options file failed
+			new FileStream( Path.Combine( folder, "options.csv" ), FileMode.Open, FileAccess.ReadWrite, FileShare.None ).Dispose();
 		}
 		finally
 		{
@@ -93,6 +99,7 @@ public class CSVMakerTests : IDisposable
 		Assert.Contains( "The Map file does not exist or cannot be accessed", log.ToString() );
 		Assert.Contains( "The Source file does not exist or cannot be accessed", log.ToString() );
 		Assert.Contains( "Unable to create destination file " + Path.Combine( folder, "nofolder", "out.csv" ), log.ToString() );
+		Assert.Contains( "Unable to open the options file " + Path.Combine( folder, "options.txt" ), log.ToString() );
 		Assert.False( File.Exists( dest ) );
 	}
 }
