@@ -115,9 +115,8 @@ public partial class CSVMaker : Form
 			catch ( IOException ex )
 			{
 				ProjectData.SetProjectError( ex );
-				var x = ex;
 				// set the error status
-				My.MyProject.Application.Log.WriteEntry( "Unable to open map file " + MapFileName + "\r\n" + x.Message );
+				My.MyProject.Application.Log.WriteEntry( "Unable to open map file " + MapFileName + "\r\n" + ex.Message );
 				ProjectData.ClearProjectError();
 				return;
 			}
@@ -176,8 +175,7 @@ public partial class CSVMaker : Form
 				catch ( Exception ex )
 				{
 					ProjectData.SetProjectError( ex );
-					var x = ex;
-					My.MyProject.Application.Log.WriteEntry( "Unable to read the sourcefile " + SourceFileName + "\r\n" + x.Message );
+					My.MyProject.Application.Log.WriteEntry( "Unable to read the sourcefile " + SourceFileName + "\r\n" + ex.Message );
 					ProjectData.ClearProjectError();
 					return;
 				}
@@ -189,8 +187,7 @@ public partial class CSVMaker : Form
 				catch ( Exception ex )
 				{
 					ProjectData.SetProjectError( ex );
-					var x = ex;
-					My.MyProject.Application.Log.WriteEntry( "Unable to create destination file " + DestFileName + "\r\n" + x.Message );
+					My.MyProject.Application.Log.WriteEntry( "Unable to create destination file " + DestFileName + "\r\n" + ex.Message );
 					ProjectData.ClearProjectError();
 					fsource.Close();
 					return;
@@ -216,8 +213,7 @@ public partial class CSVMaker : Form
 				catch ( Exception ex )
 				{
 					ProjectData.SetProjectError( ex );
-					var x = ex;
-					My.MyProject.Application.Log.WriteEntry( "Unable to open the options file " + OptionsFileName + "\r\n" + x.Message );
+					My.MyProject.Application.Log.WriteEntry( "Unable to open the options file " + OptionsFileName + "\r\n" + ex.Message );
 					ProjectData.ClearProjectError();
 					fdest.Close();
 					fsource.Close();
@@ -253,10 +249,9 @@ public partial class CSVMaker : Form
 								catch ( Exception ex )
 								{
 									ProjectData.SetProjectError( ex );
-									var x = ex;
 									// A missing source column shows a message and is written as an
 									// empty field, so the columns after it keep their places.
-									Interaction.MsgBox( x.Message + " SourceCol " + rsMap.Fields["SourceCol"].Value + " Delimter = " + Delimiter, MsgBoxStyle.OkOnly, null );
+									Interaction.MsgBox( ex.Message + " SourceCol " + rsMap.Fields["SourceCol"].Value + " Delimter = " + Delimiter, MsgBoxStyle.OkOnly, null );
 									ProjectData.ClearProjectError();
 									strDest += ",";
 								}
@@ -281,8 +276,7 @@ public partial class CSVMaker : Form
 						catch ( Exception ex )
 						{
 							ProjectData.SetProjectError( ex );
-							var x = ex;
-							Interaction.MsgBox( x.Message + "\r Reading line " + strBuffer, MsgBoxStyle.OkOnly, null );
+							Interaction.MsgBox( ex.Message + "\r Reading line " + strBuffer, MsgBoxStyle.OkOnly, null );
 							ProjectData.ClearProjectError();
 						}
 						rsMap.MoveNext();
@@ -310,8 +304,7 @@ public partial class CSVMaker : Form
 		catch ( Exception ex )
 		{
 			ProjectData.SetProjectError( ex );
-			var x = ex;
-			My.MyProject.Application.Log.WriteEntry( "Unable to access source file " + SourceFileName + "\r\n" + x.Message );
+			My.MyProject.Application.Log.WriteEntry( "Unable to access source file " + SourceFileName + "\r\n" + ex.Message );
 			ProjectData.ClearProjectError();
 		}
 	}
