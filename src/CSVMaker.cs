@@ -49,19 +49,13 @@ public partial class CSVMaker : Form
 		// /<options> the name of a file whose text starts the destination file
 		// /<delimiter> the delimiter of the source file, as a character or a character code
 
-		string arg = "<map>";
-		MapFileName = mCSVMaker.GetArg( ref arg );
-		arg = "<source>";
-		SourceFileName = mCSVMaker.GetArg( ref arg );
-		arg = "<dest>";
-		DestFileName = mCSVMaker.GetArg( ref arg );
-		arg = "Header";
-		SourceHasHeader = mCSVMaker.GetBoolArg( ref arg );
+		MapFileName = mCSVMaker.GetArg( "<map>" );
+		SourceFileName = mCSVMaker.GetArg( "<source>" );
+		DestFileName = mCSVMaker.GetArg( "<dest>" );
+		SourceHasHeader = mCSVMaker.GetBoolArg( "Header" );
 
-		arg = "<options>";
-		OptionsFileName = mCSVMaker.GetArg( ref arg );
-		arg = "<delimiter>";
-		Delimiter = mCSVMaker.GetArg( ref arg );
+		OptionsFileName = mCSVMaker.GetArg( "<options>" );
+		Delimiter = mCSVMaker.GetArg( "<delimiter>" );
 		// check for chr(9) null or "space"
 		int delim;
 		delim = 0;
@@ -335,12 +329,10 @@ public partial class CSVMaker : Form
 	private void CSVMaker_Load( object sender, EventArgs e )
 	{
 		int X, Y;
-		string arg = "X=";
 		// X= and Y= position the form only when both are above zero; otherwise it is centred on
 		// the primary screen.
-		X = checked( (int)Math.Round( Conversion.Val( mCSVMaker.GetArg( ref arg ) ) ) );
-		arg = "Y=";
-		Y = checked( (int)Math.Round( Conversion.Val( mCSVMaker.GetArg( ref arg ) ) ) );
+		X = checked( (int)Math.Round( Conversion.Val( mCSVMaker.GetArg( "X=" ) ) ) );
+		Y = checked( (int)Math.Round( Conversion.Val( mCSVMaker.GetArg( "Y=" ) ) ) );
 		if ( X > 0 & Y > 0 )
 		{
 			Location = new Point( X, Y );

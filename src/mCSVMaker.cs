@@ -9,7 +9,7 @@ internal static class mCSVMaker
 	/// <summary>
 	/// Gets the value of the selected command line argument
 	/// </summary>
-	public static string GetArg( ref string strArgName )
+	public static string GetArg( string strArgName )
 	{
 		string[] arrArg;
 		string strReturn = "";
@@ -36,7 +36,7 @@ internal static class mCSVMaker
 	/// <summary>
 	/// Gets the value of the selected boolean command line argument
 	/// </summary>
-	public static bool GetBoolArg( ref string strArgName )
+	public static bool GetBoolArg( string strArgName )
 	{
 		string[] arrArg;
 		arrArg = Strings.Split( Interaction.Command(), "/", -1, CompareMethod.Binary );
