@@ -91,7 +91,6 @@ public partial class CSVMaker : Form
 	{
 		// build the map file in a recordset for use in reading the source and creating the destination files
 		var fs = default( StreamReader );
-		short i;
 		if ( System.IO.File.Exists( MapFileName ) )
 		{
 			// The four fields are appended in the same order as the columns of a map line, because
@@ -118,17 +117,16 @@ public partial class CSVMaker : Form
 			fs.ReadLine();
 			while ( !fs.EndOfStream )
 			{
-				object linebuffer = fs.ReadLine();
+				string linebuffer = fs.ReadLine();
 				// split and store the line 
 				// line = SourceCol,DestCol,Action,Wrap
-				string[] lineA = Strings.Split( Conversions.ToString( linebuffer ), ",", -1, CompareMethod.Binary );
+				string[] lineA = Strings.Split( linebuffer, ",", -1, CompareMethod.Binary );
 				rsMap.AddNew( System.Reflection.Missing.Value, System.Reflection.Missing.Value );
-				i = 0;
 				// Values are stored by position, so a line with more than four comma-separated
 				// parts makes the field index run past the recordset's fields.
-				short limit = checked( (short)Information.UBound( (Array)lineA, 1 ) );
-				for ( var u = i; u <= limit; u++ )
-					rsMap.Fields[u].Value = RuntimeHelpers.GetObjectValue( lineA[u] );
+				short limit = checked( (short)Information.UBound( lineA, 1 ) );
+				for ( short i = 0; i <= limit; i++ )
+					rsMap.Fields[i].Value = lineA[i];
 				rsMap.Update( System.Reflection.Missing.Value, System.Reflection.Missing.Value );
 			}
 			fs.Close();
